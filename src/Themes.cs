@@ -1,0 +1,6 @@
+public enum Themes
+{
+	Theme1,
+	Theme2,
+	Theme3
+}
